@@ -1005,7 +1005,7 @@ public class Edit_Script : MonoBehaviour {
                             if (isScrolling == false) {
                                 if (switchPage == false) {
                                     Debug.Log("Pressed1!");
-                                    Application.LoadLevel("LikeOrScan");
+                                    Application.LoadLevel("ScanOrLike");
                                     EtceteraAndroid.showProgressDialog(string.Empty, "Loading Card Scanner");
                                 }
                             }

@@ -22,6 +22,17 @@ public abstract class PlayerTest : IDisposable
 
 	protected void Start(string screen = "1080x1920") => Player.Start("--screen", screen, "--data", data);
 
+	// From the menu through the camera's shutter into the editor, on any screen.
+	protected Edit_Script OpenEditor(string screen = "1080x1920")
+	{
+		Start(screen);
+		int w = UnityEngine.Screen.width, h = UnityEngine.Screen.height;
+		Do(Tap(.505f * w, .81f * h + .06125f * w), Tap(.5f * w, .881f * h + .078f * w), "wait 0.1");
+		return (Edit_Script)UnityEngine.Engine.scripts[0];
+	}
+
+	protected static string Tap(float x, float y) => FormattableString.Invariant($"tap {x} {y}");
+
 	// Runs the commands and gives what the player printed while they ran.
 	protected string Do(params string[] commands)
 	{

@@ -48,14 +48,21 @@ namespace UnityEngine
 			foreach (MonoBehaviour script in scripts.ToArray())
 				Call(script, "Update");
 			Resume(c => c.routine.Current is WaitForSeconds ? frame >= c.due : !(c.routine.Current is WaitForEndOfFrame) && c.frame < frame);
-			Touch[] lifted = touches.Where(t => t.phase == TouchPhase.Ended).ToArray();
-			GUI.click = lifted.Length > 0 ? new Vector2(lifted[0].position.x, Screen.height - lifted[0].position.y) : (Vector2?)null;
-			GUI.drawn.Clear();
+			GUI.Begin(Where(TouchPhase.Began), Where(TouchPhase.Ended));
 			foreach (MonoBehaviour script in scripts.ToArray())
 				Call(script, "OnGUI");
 			Resume(c => c.routine.Current is WaitForEndOfFrame);
 			if (levelToLoad != null)
 				Load(levelToLoad);
+		}
+
+		// Where the first touch in that phase is, in GUI pixels from the top-left.
+		static Vector2? Where(TouchPhase phase)
+		{
+			foreach (Touch t in Input.touches)
+				if (t.phase == phase)
+					return new Vector2(t.position.x, Screen.height - t.position.y);
+			return null;
 		}
 
 		internal static void LoadLevel(string name)

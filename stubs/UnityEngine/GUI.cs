@@ -6,18 +6,33 @@ namespace UnityEngine
 {
 	public static class GUI
 	{
-		// The tap that ends this frame, in GUI pixels from the top-left; the first button holding it takes it.
-		internal static Vector2? click;
+		// Where a touch began and where one ended this frame, in GUI pixels from the top-left. As IMGUI's hot
+		// control, the first button that holds where a touch began takes it, and is clicked if it ends there too.
+		static Vector2? press, release;
+		static int control, hot = -1;
 		public static readonly List<string> drawn = new List<string>();
 
 		public static Color color { get; set; } = Color.white;
 
+		internal static void Begin(Vector2? pressed, Vector2? released)
+		{
+			drawn.Clear();
+			control = 0;
+			press = pressed;
+			release = released;
+			if (pressed != null)
+				hot = -1;
+		}
+
 		public static bool Button(Rect position, string text, GUIStyle style)
 		{
 			Draw("button", position, text, style.normal.background);
-			if (click == null || !position.Contains(click.Value))
+			int id = control++;
+			if (press != null && hot < 0 && position.Contains(press.Value))
+				hot = id;
+			if (release == null || hot != id || !position.Contains(release.Value))
 				return false;
-			click = null;
+			hot = -1;
 			return true;
 		}
 
