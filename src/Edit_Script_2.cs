@@ -1129,7 +1129,19 @@ public class Edit_Script_2 : MonoBehaviour {
         // Listen to the photo chooser events
         EtceteraAndroidManager.albumChooserSucceededEvent += textureLoaded;
         EtceteraAndroidManager.photoChooserSucceededEvent += textureLoaded;
+        EtceteraAndroidManager.alertButtonClickedEvent += alertButtonClicked;
     }
+	
+	// Yes on the "Back to Menu without saving" alert does what back does for a saved picture.
+	public void alertButtonClicked( string positiveButton ){
+		if(positiveButton == "Yes" && PlayerPrefs.GetString("fromButton") == "back"){
+			GameObject[] allStickers = GameObject.FindGameObjectsWithTag("Stickers");
+			foreach(GameObject stickers in allStickers){
+			     Destroy(stickers);
+			}
+			Application.LoadLevel("Menu_Scene");
+		}
+	}
 	
 	
 	
@@ -1230,5 +1242,6 @@ public class Edit_Script_2 : MonoBehaviour {
         // Remove all event handlers
         EtceteraAndroidManager.albumChooserSucceededEvent -= textureLoaded;
         EtceteraAndroidManager.photoChooserSucceededEvent -= textureLoaded;
+        EtceteraAndroidManager.alertButtonClickedEvent -= alertButtonClicked;
     }
 }
