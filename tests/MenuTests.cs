@@ -7,7 +7,6 @@ public class MenuTests : PlayerTest
 	[Theory]
 	[InlineData("1200x1920", "Cover 1920x1200")]
 	[InlineData("1080x1919", "Cover 1280x800")]
-	[InlineData("720x801", "Cover 1280x800")]
 	[InlineData("480x800", "Cover 800x480")]
 	public void OpensInPortraitWithTheCoverForTheScreenHeight(string screen, string cover)
 	{

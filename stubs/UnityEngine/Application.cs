@@ -114,7 +114,7 @@ namespace UnityEngine
 				else if (part[0] == "collider")
 					prefab.collider = true;
 				else if (part[0] == "guiTexture")
-					prefab.guiTexture = new GUITexture { gameObject = prefab };
+					prefab.guiTexture = new GUITexture();
 			}
 			return prefab;
 		}

@@ -20,7 +20,7 @@ namespace UnityEngine
 			var clone = new GameObject { name = prefab.name + "(Clone)", tag = prefab.tag, collider = prefab.collider };
 			clone.transform.localScale = prefab.transform.localScale;
 			if (prefab.guiTexture != null)
-				clone.guiTexture = new GUITexture { gameObject = clone };
+				clone.guiTexture = new GUITexture();
 			Engine.objects.Add(clone);
 			return clone;
 		}
@@ -66,7 +66,6 @@ namespace UnityEngine
 	public class Component : Object
 	{
 		public GameObject gameObject { get; internal set; }
-		public Transform transform => gameObject.transform;
 
 		public void SendMessage(string methodName, object value)
 		{
