@@ -131,9 +131,9 @@ namespace UnityEngine
 			}
 		}
 
-		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
+		internal static Coroutine StartCoroutine(IEnumerator routine)
 		{
-			var c = new Coroutine { owner = owner, routine = routine };
+			var c = new Coroutine { routine = routine };
 			coroutines.Add(c);
 			Step(c);
 			return c;

@@ -93,12 +93,11 @@ namespace UnityEngine
 
 	public class MonoBehaviour : Component
 	{
-		public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
+		public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(routine);
 	}
 
 	public sealed class Coroutine
 	{
-		internal MonoBehaviour owner;
 		internal IEnumerator routine;
 		internal int frame, due;
 	}
