@@ -102,7 +102,7 @@ public class Camera_Script : MonoBehaviour {
         texture.Apply();
 
         // take screenshot
-		string fileName = "lawak" + DateTime.Now.ToShortTimeString() + ".png";
+		string fileName = "lawak" + DateTime.Now.ToString("yyyyMMddHHmmssfff") + ".png";
 		Application.CaptureScreenshot(fileName);
 
 		EtceteraAndroid.showProgressDialog("", "Processing Image");

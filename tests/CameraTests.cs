@@ -23,5 +23,10 @@ public class CameraTests : PlayerTest
 		Assert.Equal("EditPhoto_Scene", Engine.scene);
 		Assert.Equal(photo, PlayerPrefs.GetString("imagePathway"));
 		Assert.Equal(1080, EtceteraAndroidManager.textureFromFileAtPath(photo).width);
+
+		// A second photo in the same minute gets a file of its own, so the editor is not handed the first.
+		Do("tap 130 1820", "tap 545 1620", "tap 540 1760");
+		Assert.Equal(2, Directory.GetFiles(Files, "lawak*.png").Length);
+		Assert.NotEqual(photo, PlayerPrefs.GetString("imagePathway"));
 	}
 }
