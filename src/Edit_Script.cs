@@ -363,8 +363,8 @@ public class Edit_Script : MonoBehaviour {
     }
 
     /// <summary>
-    /// While scale is true, OnGUI rescales the file on every GUI event. This clears the flag one
-    /// second later.
+    /// OnGUI clears scale when it rescales the file, so the file is scaled once. This clears the
+    /// flag one second later too.
     /// </summary>
     IEnumerator scaleDown() {
         yield return new WaitForSeconds(1);
@@ -414,9 +414,8 @@ public class Edit_Script : MonoBehaviour {
         }
         Debug.Log("disableScroll: " + disableScroll);
         if (characterName == "Effectz") {
-            // For Effectz, the delete button acts on this. It is searched again every frame and is
-            // the first object found with the "Stickers" tag.
-            selectedEffect = GameObject.FindWithTag("Stickers");
+            // For Effectz, the delete button acts on selectedEffect: the effect last added, which
+            // attachSticker keeps, as a full-screen effect can't be picked by touch.
         } else {
         }
         if (Input.touchCount > 0) {
@@ -542,27 +541,27 @@ public class Edit_Script : MonoBehaviour {
                                 ScaleValue_X = 1.0f;
                                 ScaleValue_Y = 1.6f;
                             }
-                            // Only x is compared with the limits, and the snap sets x to the limit
-                            // times ScaleValue_X. For Greetz 1 at the top that is 3 × 1.49 = 4.47,
-                            // still at least 3, so every later outward pinch snaps back to (4.47,
-                            // 3, 3). Going inward, an x of 1.49 is not yet at or below 1, so
-                            // shrinking goes on past the snapped minimum.
+                            // The factors above follow the tab and the last sticker added, which
+                            // need not be the picked one: its own aspect is its scale over z.
+                            ScaleValue_X = gameObj.transform.localScale.x / gameObj.transform.localScale.z;
+                            ScaleValue_Y = gameObj.transform.localScale.y / gameObj.transform.localScale.z;
+                            // z, which grows by deltaDistance alone, is compared with the limits,
+                            // and the snap sets the scale to the limit times the factors.
                             if (deltaDistance > 0) {
                                 gameObj.transform.localScale += new Vector3(deltaDistance * ScaleValue_X, deltaDistance * ScaleValue_Y, deltaDistance) * Time.deltaTime;
 
-                                if (gameObj.transform.localScale.x >= maxScale) {
+                                if (gameObj.transform.localScale.z >= maxScale) {
                                             gameObj.transform.localScale = new Vector3 (maxScale * ScaleValue_X, maxScale * ScaleValue_Y, maxScale);
                                 }
+                                prevDistance = distance;
                             } else if (deltaDistance < 0) {
                                 gameObj.transform.localScale += new Vector3(deltaDistance * ScaleValue_X, deltaDistance * ScaleValue_Y, deltaDistance) * Time.deltaTime;
 
-                                if (gameObj.transform.localScale.x <= minScale) {
+                                if (gameObj.transform.localScale.z <= minScale) {
                                     gameObj.transform.localScale = new Vector3(minScale * ScaleValue_X, minScale * ScaleValue_Y, minScale);
                                 }
-                                // The shrinking branch is the only place that moves prevDistance
-                                // forward and applies rotation. While the fingers spread,
-                                // deltaDistance is measured from the distance when the second
-                                // finger came down, and the sticker is not turned.
+                                // The shrinking branch is the only place that applies rotation:
+                                // while the fingers spread, the sticker is not turned.
                                 prevDistance = distance;
                                 Quaternion myrotation = gameObj.transform.rotation;
                                 // turnAngleDelta is read only after Calculate has run this frame.
@@ -607,9 +606,8 @@ public class Edit_Script : MonoBehaviour {
                         // A page turns only for a movement of at least 8 pixels within one frame.
                         // pageNum stays within 1 and 2.
                         if (Mathf.Abs(touch.deltaPosition.x) >= 8f) {
-                            // currentPosition is only written on Ended. During Moved, the
-                            // direction therefore compares this touch's start with where the
-                            // previous touch ended.
+                            // The direction compares this touch's start with where it is now.
+                            currentPosition = touch.position.x;
                             if (startingPosition > currentPosition) {
                                 if (pageNum != 2) {
                                     pageNum += 1;
@@ -722,6 +720,7 @@ public class Edit_Script : MonoBehaviour {
     /// </summary>
     void OnGUI() {
         if (scale) {
+            scale = false;
             EtceteraAndroid.scaleImageAtPath(Application.persistentDataPath + "/" + filename, 0.8f);
             StartCoroutine(scaleDown());
         } else {
@@ -1563,6 +1562,7 @@ public class Edit_Script : MonoBehaviour {
         Debug.Log("CharacterName: " + characterName);
         if (characterName == "Effectz") {
                 GameObject Sticker = (GameObject)Instantiate(Resources.Load("Prefabs/" + characterName + Res + "/" + sticker));
+                selectedEffect = Sticker;
                 if (type == 2) {
                     Sticker.guiTexture.pixelInset = new Rect(0f, 0f, Screen.width, Screen.height);
                 }
@@ -1641,6 +1641,7 @@ public class Edit_Script : MonoBehaviour {
         texture.ReadPixels(new Rect(0, 0, Screen.width, Screen.height), 0, 0);
         texture.Apply();
         bytes = texture.EncodeToPNG();
+        Destroy(texture);
 		// The file name is fixed, so each save overwrites the previous screenshot. The path is
 		// also stored in PlayerPrefs for the share buttons.
 		screenShotPath = Application.persistentDataPath + "/../ScreenShotPath.png";
@@ -1650,11 +1651,13 @@ public class Edit_Script : MonoBehaviour {
         yield return new WaitForSeconds(0.5f);
         EtceteraAndroid.hideProgressDialog();
         // The share bar appears half a second after writing. hideGUI is set again two seconds
-        // later, so menu and toolbar stay hidden while the bar is up.
+        // later if the bar is still up, so menu and toolbar stay hidden while it is.
         showSocialNetwork = true;
         savingImage = false;
         yield return new WaitForSeconds(2);
-        hideGUI = true;
+        if (showSocialNetwork) {
+            hideGUI = true;
+        }
     }
     /// <summary>
     /// The counter goes up before use, so with a fresh PlayerPrefs the first file is number 1. Each
@@ -1669,6 +1672,10 @@ public class Edit_Script : MonoBehaviour {
         pathToPhoto = Application.persistentDataPath + "/" + filename;
         PlayerPrefs.SetString("filename", pathToPhoto);
         Application.CaptureScreenshot(filename);
+        // CaptureScreenshot writes the file later, so the gallery gets it once it exists.
+        while (!File.Exists(pathToPhoto)) {
+            yield return null;
+        }
         EtceteraAndroid.saveImageToGallery(Application.persistentDataPath + "/" + filename, filename);
         EtceteraAndroid.hideProgressDialog();
     }
@@ -1696,6 +1703,9 @@ public class Edit_Script : MonoBehaviour {
         pathToPhoto = Application.persistentDataPath + "/" + filename;
         PlayerPrefs.SetString("filename", pathToPhoto);
         Application.CaptureScreenshot(filename);
+        while (!File.Exists(pathToPhoto)) {
+            yield return null;
+        }
         EtceteraAndroid.saveImageToGallery(pathToPhoto, filename);
         yield return new WaitForSeconds(1);
         savingImage = true;

@@ -38,7 +38,7 @@ public class EditorShareTests : PlayerTest
 		Do("tap 545 538");
 		GameObject first = Stickers[0], second = Stickers[1];
 
-		Do("pinch 540 960 100 500");
+		Do(Enumerable.Repeat("pinch 540 960 20 260", 6).ToArray());
 		Near(new Vector3(3, 4.8f, 3), first.transform.localScale);
 		Assert.Equal((1f, 2f), (first.transform.position.z, second.transform.position.z));
 
@@ -49,15 +49,20 @@ public class EditorShareTests : PlayerTest
 		Near(new Vector3(2.67f, 4.27f, 2.67f), first.transform.localScale);
 		Assert.Equal(15, System.Math.Asin(first.transform.rotation.z) * 180 / System.Math.PI, 1);
 
-		Do("pinch 540 960 100 200", "pinch 540 960 300 20");
+		Do("pinch 540 960 20 260");
 		Assert.InRange(second.transform.localScale.x, 1.1f, 1.9f);
 		Do("pinch 540 960 200 20", "pinch 540 960 200 20");
 		Near(new Vector3(1, 1.6f, 1), second.transform.localScale);
 		Assert.Equal((2f, 1f), (first.transform.position.z, second.transform.position.z));
+
+		// After a Greetz sticker was added, the first sticker still keeps its own aspect.
+		Do(Reopen);
+		Do("tap 896 280", "tap 200 922", "pinch 1000 480 20 260");
+		Near(new Vector3(3, 4.8f, 3), first.transform.localScale);
 	}
 
 	[Fact]
-	public void DeleteRemovesThePickedStickerOrTheFirstWithEffectzAndResetRemovesAll()
+	public void DeleteRemovesThePickedStickerOrTheLastEffectWithEffectzAndResetRemovesAll()
 	{
 		OpenEditor();
 		Do(Item, "tap 200 538");
@@ -69,10 +74,9 @@ public class EditorShareTests : PlayerTest
 		Assert.Equal(new[] { second }, Stickers);
 
 		Do(Item, "tap 551 280", "tap 200 538");
-		GameObject frame = Stickers[1];
 		Do(ShowToolbar);
 		Do(Delete);
-		Assert.Equal(new[] { frame }, Stickers);
+		Assert.Equal(new[] { second }, Stickers);
 
 		Do(Item, "tap 545 538");
 		Do(ShowToolbar);
@@ -93,7 +97,9 @@ public class EditorShareTests : PlayerTest
 		Assert.Equal(saved, Path.GetFullPath(PlayerPrefs.GetString("screenShotPath")));
 		Assert.Equal(((byte)255, (byte)0, (byte)0), Middle(saved));
 
-		Do("wait 3", ShareBack, Item, "drag 600 900 500 900", "wait 1", "tap 200 538");
+		// Back within two seconds of the share bar brings the toolbar back, and it stays.
+		Assert.Contains("item", Do(ShareBack, "wait 2.5", "screen"));
+		Do(Item, "drag 600 900 500 900", "wait 1", "tap 200 538");
 		PlayerPrefs.SetString("imagePathway", string.Empty);
 		Assert.Contains("exception NullReferenceException", Do("tap 540 1422", "wait 0.1"));
 		Assert.Contains("alert Load Photo Texture Error: You have to choose a photo before loading [OK]", Do(Save));
@@ -123,6 +129,7 @@ public class EditorShareTests : PlayerTest
 		string picture = Path.Combine(Files, "LawakCamera1.png");
 		Assert.Contains("gallery LawakCamera1.png", printed);
 		Assert.EndsWith("mail to somebody@somebody.com \"Subject\" attachment " + picture + "\n", printed);
+		Assert.Equal(864, EtceteraAndroidManager.textureFromFileAtPath(picture).width);
 		Assert.True(File.Exists(Path.Combine(data, "Gallery", "LawakCamera1.png")));
 		Assert.Contains("SendMessage showGUI has no receiver", File.ReadAllText(Path.Combine(data, "Player.log")));
 		Assert.False(editor.hideGUI);

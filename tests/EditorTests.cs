@@ -76,7 +76,8 @@ public class EditorTests : PlayerTest
 	public void PageTwoIsLockedUntilItsCharacterIsUnlocked()
 	{
 		OpenEditor();
-		Do(Item);
+		// A touch that ends right of where the swipe starts does not turn the swipe around.
+		Do(Item, "tap 1040 1460");
 		string printed = Do(Swipe, "wait 1", "screen");
 		Assert.Contains("alert : To unlock the extra stickers", printed);
 		Assert.Contains("button 65 403 270 270 \"\" Lock", printed);
