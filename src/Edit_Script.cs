@@ -325,11 +325,12 @@ public class Edit_Script : MonoBehaviour {
         Locked.normal.background = Resources.Load("Images/Stickers_Menu/Lock") as Texture2D;
         photoPreviewer = (GameObject)Instantiate(Resources.Load("Prefabs/photoPreviewer"));
         imagePath = PlayerPrefs.GetString("imagePathway");
-
+        if (EtceteraAndroidManager.textureFromFileAtPath(imagePath) != null) {
             photo_size_height = EtceteraAndroidManager.textureFromFileAtPath(imagePath).height;
             photo_size_width = EtceteraAndroidManager.textureFromFileAtPath(imagePath).width;
+        }
         photoPreviewer.guiTexture.pixelInset = new Rect(0f, 0f, Screen.width, Screen.height);
-        if (imagePath != null) {
+        if (EtceteraAndroidManager.textureFromFileAtPath(imagePath) != null) {
             photoPreviewer.guiTexture.texture = EtceteraAndroidManager.textureFromFileAtPath(imagePath);
             photo_size_height = EtceteraAndroidManager.textureFromFileAtPath(imagePath).height;
             photo_size_width = EtceteraAndroidManager.textureFromFileAtPath(imagePath).width;

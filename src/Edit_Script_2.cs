@@ -291,12 +291,14 @@ public class Edit_Script_2 : MonoBehaviour {
 		photoPreviewer = Instantiate(Resources.Load("Prefabs/photoPreviewer")) as GameObject;
 		imagePath = PlayerPrefs.GetString("imagePathway");
 		
-		photo_size_height = EtceteraAndroidManager.textureFromFileAtPath(imagePath).height;
-		photo_size_width = EtceteraAndroidManager.textureFromFileAtPath(imagePath).width;
+		if(EtceteraAndroidManager.textureFromFileAtPath(imagePath) != null){
+			photo_size_height = EtceteraAndroidManager.textureFromFileAtPath(imagePath).height;
+			photo_size_width = EtceteraAndroidManager.textureFromFileAtPath(imagePath).width;
+		}
 		
 		photoPreviewer.guiTexture.pixelInset = new Rect(0,0,Screen.width,Screen.height);
 		
-		if(imagePath != null){
+		if(EtceteraAndroidManager.textureFromFileAtPath(imagePath) != null){
 			photoPreviewer.guiTexture.texture = EtceteraAndroidManager.textureFromFileAtPath(imagePath);
 			photo_size_height = EtceteraAndroidManager.textureFromFileAtPath(imagePath).height;
 			photo_size_width = EtceteraAndroidManager.textureFromFileAtPath(imagePath).width;
@@ -485,6 +487,7 @@ public class Edit_Script_2 : MonoBehaviour {
 							   	if (gameObj.transform.localScale.x >= maxScale){
 									gameObj.transform.localScale = new Vector3(maxScale, maxScale * 1.6f, maxScale);
 								}
+								prevDistance = nextDistance;
 					        }
 					        else if(scale < 0f){
 								
@@ -543,6 +546,7 @@ public class Edit_Script_2 : MonoBehaviour {
 						
 						//if swipe function works, change pageNum
 						if(Mathf.Abs(currentTouch.deltaPosition.x) >= 8){
+							currentPosition = currentTouch.position.x;
 							if(startingPosition > currentPosition){
 								if(pageNum != 2){
 									pageNum++;
@@ -597,11 +601,10 @@ public class Edit_Script_2 : MonoBehaviour {
 	
 	void OnGUI () {
  		
-		// While scale is true, this runs on every OnGUI call, which can happen several times a
-		// frame. Each call starts another scaleDown, and the first one to finish, after one
-		// second, clears the flag.
+		// This clears scale, so the file is scaled once; scaleDown clears it too, after one second.
 		if (scale)
 		{
+			scale = false;
 			EtceteraAndroid.scaleImageAtPath(Application.persistentDataPath + "/" + filename, 0.8f);	
 			StartCoroutine(scaleDown());
 		}
@@ -1158,6 +1161,7 @@ public class Edit_Script_2 : MonoBehaviour {
 		texture.Apply();
 		
 		bytes = texture.EncodeToPNG();
+		Destroy(texture);
 		screenShotPath = Application.persistentDataPath + "/../ScreenShotPath.png";
 		
 		PlayerPrefs.SetString("screenShotPath", screenShotPath); 
@@ -1172,10 +1176,12 @@ public class Edit_Script_2 : MonoBehaviour {
 		showSocialNetwork = true;
 		savingImage = false;
 		
-		// hideGUI turns true again after two seconds, which keeps the edit toolbar hidden while
-		// the share bar is shown.
+		// hideGUI turns true again after two seconds if the share bar is still up, which keeps the
+		// edit toolbar hidden while it is shown.
 		yield return new WaitForSeconds(2f);
+		if(showSocialNetwork){
 			hideGUI = true;
+		}
 	}
 
 	IEnumerator captureAndEmail () {
@@ -1195,6 +1201,10 @@ public class Edit_Script_2 : MonoBehaviour {
 		// With a bare file name on mobile, Unity writes the screenshot under persistentDataPath,
 		// which is the same place pathToPhoto points to.
 		Application.CaptureScreenshot(filename);
+		// CaptureScreenshot writes the file later, so the gallery gets it once it exists.
+		while(!System.IO.File.Exists(pathToPhoto)){
+			yield return null;
+		}
 		EtceteraAndroid.saveImageToGallery(Application.persistentDataPath + "/" + filename, filename);
 		
 		EtceteraAndroid.hideProgressDialog();
@@ -1226,6 +1236,9 @@ public class Edit_Script_2 : MonoBehaviour {
 		PlayerPrefs.SetString("filename", pathToPhoto);
 		
 		Application.CaptureScreenshot(filename);
+		while(!System.IO.File.Exists(pathToPhoto)){
+			yield return null;
+		}
 		EtceteraAndroid.saveImageToGallery(pathToPhoto, filename);
 	
 		yield return new WaitForSeconds(1f);

@@ -101,7 +101,7 @@ public class EditorShareTests : PlayerTest
 		Assert.Contains("item", Do(ShareBack, "wait 2.5", "screen"));
 		Do(Item, "drag 600 900 500 900", "wait 1", "tap 200 538");
 		PlayerPrefs.SetString("imagePathway", string.Empty);
-		Assert.Contains("exception NullReferenceException", Do("tap 540 1422", "wait 0.1"));
+		Assert.DoesNotContain("exception", Do("tap 540 1422", "wait 0.1"));
 		Assert.Contains("alert Load Photo Texture Error: You have to choose a photo before loading [OK]", Do(Save));
 	}
 

@@ -36,11 +36,20 @@ public class PrepareTests : PlayerTest
 		Assert.Equal(new[] { "Frame2_iPad(Clone)", "Sticker1(Clone)", "Sticker16(Clone)" }, Stickers.Select(s => s.name));
 		Assert.Equal(new Rect(0, 0, 1080, 1920), Stickers[0].guiTexture.pixelInset);
 		Assert.Equal(new Vector3(1, 1.6f, 1), Stickers[2].transform.localScale);
+		// Fingers spreading 240 pixels grow the picked sticker by 0.4, not faster frame by frame.
+		Do("pinch 540 960 20 260");
+		Assert.Equal(1.4f, Stickers[1].transform.localScale.x, 2);
 
 		Do(Reopen.Take(3).ToArray());
 		Do(Save, "wait 0.6");
 		Assert.True(File.Exists(Path.Combine(data, "ScreenShotPath.png")));
+		// Back within two seconds of the share bar brings the toolbar back, and it stays.
+		Assert.Contains("item", Do("tap 135 1810", "wait 2.5", "screen"));
+		Do(Save, "wait 0.6");
 		Assert.Contains("gallery LawakCamera1.png", Do("tap 956 1810"));
+		// The e-mail picture is scaled once.
+		Assert.Contains("mail to", Do("wait 1", "tap 750 1810", "wait 2.1"));
+		Assert.Equal(864, EtceteraAndroidManager.textureFromFileAtPath(Path.Combine(Files, "LawakCamera2.png")).width);
 	}
 
 	[Fact]
@@ -75,7 +84,8 @@ public class PrepareTests : PlayerTest
 	public void ALockedTileOpensTheCardScannerAndItsAlertOkChangesNothing()
 	{
 		OpenPrepare();
-		Assert.Contains("alert : To unlock the extra stickers", Do(Item, "drag 600 900 500 900", "wait 1"));
+		// A touch that ends right of where the swipe starts does not turn the swipe around.
+		Assert.Contains("alert : To unlock the extra stickers", Do(Item, "tap 1040 1460", "drag 600 900 500 900", "wait 1"));
 		Do("press OK");
 		Assert.Equal("prepare", Engine.scene);
 		string printed = Do("tap 200 538");
