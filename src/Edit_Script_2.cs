@@ -472,26 +472,24 @@ public class Edit_Script_2 : MonoBehaviour {
 					    {
 					    	
 					    float nextDistance = Vector2.Distance(currentTouch.position,currentTouch2.position); 
-					    // This local float hides the bool field named scale for the rest of the
-					    // block. A pinch that widens by 50 px gives 5, which is then multiplied by
-					    // deltaTime.
-					    float scale = (nextDistance - prevDistance) * 0.1f;
+					    // A pinch that widens by 50 px gives 5, which is then multiplied by deltaTime.
+					    float deltaDistance = (nextDistance - prevDistance) * 0.1f;
 							
-					        if(scale > 0f){
+					        if(deltaDistance > 0f){
 								
 								// Y grows 1.6 times as fast as x, so the sticker keeps its
 								// proportions. Only x is tested against maxScale, and then all
 								// three axes are set together.
-								gameObj.transform.localScale  += new Vector3(scale,scale * 1.6f,scale) * Time.deltaTime;
+								gameObj.transform.localScale  += new Vector3(deltaDistance,deltaDistance * 1.6f,deltaDistance) * Time.deltaTime;
 								
 							   	if (gameObj.transform.localScale.x >= maxScale){
 									gameObj.transform.localScale = new Vector3(maxScale, maxScale * 1.6f, maxScale);
 								}
 								prevDistance = nextDistance;
 					        }
-					        else if(scale < 0f){
+					        else if(deltaDistance < 0f){
 								
-								gameObj.transform.localScale  += new Vector3(scale,scale * 1.6f,scale) * Time.deltaTime;
+								gameObj.transform.localScale  += new Vector3(deltaDistance,deltaDistance * 1.6f,deltaDistance) * Time.deltaTime;
 								
 					        	if (gameObj.transform.localScale.x <= minScale){
 									gameObj.transform.localScale = new Vector3(minScale, minScale * 1.6f, minScale);
