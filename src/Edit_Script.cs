@@ -739,15 +739,13 @@ public class Edit_Script : MonoBehaviour {
                 // written it, so this handler never runs before it. Base64 text is about 4/3 of
                 // the PNG size: a 3 MB image becomes a 4 MB PlayerPrefs string for the next scene.
                 EtceteraAndroid.scaleImageAtPath(PlayerPrefs.GetString("screenShotPath"), 0.8f);
-                string xa = System.Convert.ToBase64String(bytes);
-                PlayerPrefs.SetString("Bytes", xa);
+                PlayerPrefs.SetString("Bytes", System.Convert.ToBase64String(bytes));
                 EtceteraAndroid.showProgressDialog(string.Empty, "Loading");
                 Application.LoadLevel("SocialNetwork");
             }
             if (GUI.Button(new Rect(Screen.width * .42f, Screen.height * .906f, button_width, button_height), string.Empty, tw)) {
                 EtceteraAndroid.scaleImageAtPath(PlayerPrefs.GetString("screenShotPath"), 0.8f);
-                string xa = System.Convert.ToBase64String(bytes);
-                PlayerPrefs.SetString("Bytes", xa);
+                PlayerPrefs.SetString("Bytes", System.Convert.ToBase64String(bytes));
                 EtceteraAndroid.showProgressDialog(string.Empty, "Loading");
                 Application.LoadLevel("twitter");
             }

@@ -623,8 +623,7 @@ public class Edit_Script_2 : MonoBehaviour {
 					// bytes is only filled by SavePhoto, and the share bar first appears at the
 					// end of SavePhoto. The PNG is passed to the next scene as Base64 under the
 					// PlayerPrefs key "Bytes".
-					string byteValues= System.Convert.ToBase64String(bytes);
-					PlayerPrefs.SetString("Bytes", byteValues);
+					PlayerPrefs.SetString("Bytes", System.Convert.ToBase64String(bytes));
 					
 					EtceteraAndroid.showProgressDialog("","Loading");
 						//Facebook Button
@@ -633,8 +632,7 @@ public class Edit_Script_2 : MonoBehaviour {
 			if (GUI.Button(new Rect(Screen.width * 0.42f,Screen.height * 0.906f,button_width,button_height), string.Empty, tw)){
 				//Loading
 					EtceteraAndroid.scaleImageAtPath(PlayerPrefs.GetString("screenShotPath"), 0.8f);
-					string byteValues = System.Convert.ToBase64String(bytes);
-					PlayerPrefs.SetString("Bytes",byteValues);
+					PlayerPrefs.SetString("Bytes",System.Convert.ToBase64String(bytes));
 					
 					EtceteraAndroid.showProgressDialog("","Loading");
 						//Twitter Button
