@@ -447,13 +447,10 @@ public class Edit_Script : MonoBehaviour {
                         float dragX = gameObj.transform.position.x;
                         float dragY = gameObj.transform.position.y;
                         if (touch.phase == TouchPhase.Moved) {
-                            float positionX = touch.deltaPosition.x;
-                            float positionY = touch.deltaPosition.y;
-
                             // The move is the touch's pixel delta × frame time × 0.5, clamped to
                             // ±2.5 world units. 40 pixels at 60 fps moves about 0.33.
-                            dragX = Mathf.Clamp(dragX + positionX * Time.deltaTime * dragSpeed, -2.5f, 2.5f);
-                            dragY = Mathf.Clamp(dragY + positionY * Time.deltaTime * dragSpeed, -2.5f, 2.5f);
+                            dragX = Mathf.Clamp(dragX + touch.deltaPosition.x * Time.deltaTime * dragSpeed, -2.5f, 2.5f);
+                            dragY = Mathf.Clamp(dragY + touch.deltaPosition.y * Time.deltaTime * dragSpeed, -2.5f, 2.5f);
                             gameObj.transform.position = new Vector3(
                                 dragX,
                                 dragY,

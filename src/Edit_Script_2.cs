@@ -447,14 +447,11 @@ public class Edit_Script_2 : MonoBehaviour {
 						
 					    if(currentTouch.phase == TouchPhase.Moved)
 					    {
-					        float mouseX = currentTouch.deltaPosition.x;
-					        float mouseY = currentTouch.deltaPosition.y;
-					        
 					        // The finger delta is in pixels per frame, scaled by time and
 					        // dragSpeed. For example, 40 px at deltaTime 0.02 moves 0.24 units.
 					        // The position is clamped to ±2.5 on both axes.
-					        x = Mathf.Clamp(x + (mouseX * Time.deltaTime * dragSpeed), -2.5f, 2.5f);
-					        y = Mathf.Clamp(y + (mouseY * Time.deltaTime * dragSpeed), -2.5f, 2.5f);
+					        x = Mathf.Clamp(x + (currentTouch.deltaPosition.x * Time.deltaTime * dragSpeed), -2.5f, 2.5f);
+					        y = Mathf.Clamp(y + (currentTouch.deltaPosition.y * Time.deltaTime * dragSpeed), -2.5f, 2.5f);
 					        gameObj.transform.position = new Vector3(x, y, gameObj.transform.position.z);
 					    }
 					}
