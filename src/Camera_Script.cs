@@ -62,7 +62,7 @@ public class Camera_Script : MonoBehaviour {
     {
         if (snapPhoto == false)
         {
-            GUI.color = new Color(GUI.color.r, GUI.color.g, GUI.color.b, 0.5f); ;
+            GUI.color = new Color(GUI.color.r, GUI.color.g, GUI.color.b, 0.5f);
             GUI.DrawTexture(new Rect(0, Screen.height * 0.85f, Screen.width, Screen.height * 0.2f), greenBar);
             // Alpha goes back to 1 so the buttons draw opaque.
             GUI.color = new Color(GUI.color.r, GUI.color.g, GUI.color.b, 1f);

@@ -414,11 +414,6 @@ public class Edit_Script : MonoBehaviour {
             disableScroll = true;
         }
         Debug.Log("disableScroll: " + disableScroll);
-        if (characterName == "Effectz") {
-            // For Effectz, the delete button acts on selectedEffect: the effect last added, which
-            // attachSticker keeps, as a full-screen effect can't be picked by touch.
-        } else {
-        }
         if (Input.touchCount > 0) {
             Touch touch = Input.GetTouch(0);
             Ray ray = Camera.main.ScreenPointToRay(touch.position);
@@ -638,11 +633,7 @@ public class Edit_Script : MonoBehaviour {
                         } else {
                             switchPage = false;
                         }
-                        if (Screen.height > 800 && Screen.height < 1280) {
-                            isScrolling = false;
-                        } else {
-                            isScrolling = false;
-                        }
+                        isScrolling = false;
                     }
                 } else {
                     isScrolling = false;
@@ -678,7 +669,6 @@ public class Edit_Script : MonoBehaviour {
         Menu_Sticker18.normal.background = Resources.Load("Images/Stickers_Menu/" + characterName + "/18") as Texture2D;
         yield return 0;
         EtceteraAndroid.hideProgressDialog();
-        EtceteraAndroid.hideProgressDialog();
     }
 
     Texture2D greenBar;
@@ -709,6 +699,8 @@ public class Edit_Script : MonoBehaviour {
     int love;
     public int menu_num;
     public int Effect_ID;
+    // For Effectz, the delete button acts on the effect last added, which attachSticker keeps, as a
+    // full-screen effect can't be picked by touch.
     GameObject selectedEffect;
     string filename;
     /// <summary>
@@ -721,8 +713,6 @@ public class Edit_Script : MonoBehaviour {
             scale = false;
             EtceteraAndroid.scaleImageAtPath(Application.persistentDataPath + "/" + filename, 0.8f);
             StartCoroutine(scaleDown());
-        } else {
-
         }
         if (showSocialNetwork) {
             GUI.Box(new Rect(0, Screen.height * 8.925f / 10, Screen.width, (Screen.height * 8) / 10), string.Empty, bar);

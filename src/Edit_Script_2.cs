@@ -582,12 +582,7 @@ public class Edit_Script_2 : MonoBehaviour {
 							switchPage = false;
 						}
 						
-						if(Screen.height > 800 && Screen.height < 1280){
-							isScrolling = false;
-						}
-						else{
-							isScrolling = false;
-						}
+						isScrolling = false;
 					break;
 				}
 			}
