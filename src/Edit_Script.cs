@@ -390,15 +390,15 @@ public class Edit_Script : MonoBehaviour {
         button4Orig = new Vector2(buttonRect4.rect.x, buttonRect4.rect.y);
         button5Orig = new Vector2(buttonRect5.rect.x, buttonRect5.rect.y);
     }
-    bool disableScroll;
+    bool scrollEnabled;
     /// <summary>
     /// Update starts one of these every frame while Effectz or Greetz is shown. About a second in,
-    /// disableScroll becomes false and stays so, which stops swipe paging for those single-page
+    /// scrollEnabled becomes false and stays so, which stops swipe paging for those single-page
     /// menus.
     /// </summary>
     IEnumerator pageChange() {
         yield return new WaitForSeconds(1);
-        disableScroll = false;
+        scrollEnabled = false;
     }
     /// <summary>
     /// Lock state and menu position are updated before touches are read, so this frame's input sees
@@ -411,9 +411,9 @@ public class Edit_Script : MonoBehaviour {
         if (characterName == "Effectz" || characterName == "Greetz") {
             StartCoroutine(pageChange());
         } else {
-            disableScroll = true;
+            scrollEnabled = true;
         }
-        Debug.Log("disableScroll: " + disableScroll);
+        Debug.Log("scrollEnabled: " + scrollEnabled);
         if (Input.touchCount > 0) {
             Touch touch = Input.GetTouch(0);
             Ray ray = Camera.main.ScreenPointToRay(touch.position);
@@ -581,10 +581,10 @@ public class Edit_Script : MonoBehaviour {
                     }
                 }
             } else {
-                // Menu swipes are handled only while disableScroll is true. Moved sets switchPage,
+                // Menu swipes are handled only while scrollEnabled is true. Moved sets switchPage,
                 // which the sticker buttons check, so a drag that starts on a button adds no
                 // sticker. The menu follows the finger at 7 times its pixel movement.
-                if (disableScroll) {
+                if (scrollEnabled) {
                     if (touch.phase == TouchPhase.Began) {
 
                         startingPosition = touch.position.x;
