@@ -59,8 +59,6 @@ namespace UnityEngine
 		public GUITexture guiTexture { get; internal set; }
 
 		public static GameObject[] FindGameObjectsWithTag(string tag) => Engine.objects.Where(o => o.tag == tag).ToArray();
-
-		public static GameObject FindWithTag(string tag) => Engine.objects.FirstOrDefault(o => o.tag == tag);
 	}
 
 	public class Component : Object
